@@ -23,6 +23,27 @@ internal sealed class ZipArchiveWrapper : System.IDisposable
       this.archive = obj;
     }
 
+    internal static ZipArchiveWrapper OpenOnFile(string path)
+    {
+      return new ZipArchiveWrapper(ZipArchiveWrapper.openOnFileMethod.Invoke((object) null, new object[5]
+      {
+        (object) path,
+        (object) System.IO.FileMode.Open,
+        (object) System.IO.FileAccess.Read,
+        (object) System.IO.FileShare.Read,
+        (object) false
+      }));
+    }
+
+    internal System.Collections.Generic.IEnumerable<ZipFileInfoWrapper> Files
+    {
+      get
+      {
+        foreach (object obj in (System.Collections.IEnumerable) ZipArchiveWrapper.getFilesMethod.Invoke(this.archive, (object[]) null))
+          yield return new ZipFileInfoWrapper(obj);
+      }
+    }
+
     public void Dispose()
     {
       // Disposes the archive only when the object it wraps implements IDisposable.

@@ -25,4 +25,37 @@ internal sealed class ZipFileInfoWrapper
       // No null check here, unlike the archive wrapper.
       this.fileInfo = obj;
     }
+
+    internal string Name
+    {
+      get
+      {
+        return (string) ZipFileInfoWrapper.nameProperty.GetValue(this.fileInfo, (object[]) null);
+      }
+    }
+
+    internal bool FolderFlag
+    {
+      get
+      {
+        return (bool) ZipFileInfoWrapper.folderFlagProperty.GetValue(this.fileInfo, (object[]) null);
+      }
+    }
+
+    internal System.DateTime LastModFileDateTime
+    {
+      get
+      {
+        return (System.DateTime) ZipFileInfoWrapper.lastModFileDateTimeProperty.GetValue(this.fileInfo, (object[]) null);
+      }
+    }
+
+    internal System.IO.Stream GetStream()
+    {
+      return (System.IO.Stream) ZipFileInfoWrapper.getStreamMethod.Invoke(this.fileInfo, new object[2]
+      {
+        (object) System.IO.FileMode.Open,
+        (object) System.IO.FileAccess.Read
+      });
+    }
 }
