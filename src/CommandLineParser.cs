@@ -4,36 +4,36 @@
 /// </summary>
 internal sealed class CommandLineParser
 {
-    internal System.Collections.Generic.Dictionary<string, string> Options = new System.Collections.Generic.Dictionary<string, string>((System.Collections.Generic.IEqualityComparer<string>) System.StringComparer.OrdinalIgnoreCase);
+    internal System.Collections.Generic.Dictionary<string, string> Options = new System.Collections.Generic.Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
     internal System.Collections.Generic.List<string> Arguments = new System.Collections.Generic.List<string>();
 
     public CommandLineParser(string[] args)
     {
-      foreach (string str in args)
+      foreach (string arg in args)
       {
-        if (str.StartsWith("/", System.StringComparison.Ordinal) || str.StartsWith("-", System.StringComparison.Ordinal))
+        if (arg.StartsWith("/", System.StringComparison.Ordinal) || arg.StartsWith("-", System.StringComparison.Ordinal))
         {
-          string index;
-          string str2 = (string) null;
+          string name;
+          string value = null;
           // The first '=' or ':' ends the name, so "/out=a:b" gives name "out" and value "a:b".
-          int length = str.IndexOfAny(new char[2]
+          int separator = arg.IndexOfAny(new char[]
           {
             '=',
             ':'
           });
           // Without a separator the whole text after the prefix is the name and the value stays
           // null; "-" alone gives an empty name.
-          if (-1 == length)
-            index = str.Substring(1);
+          if (-1 == separator)
+            name = arg.Substring(1);
           else
-            index = str.Substring(1, length - 1);
-          if (-1 != length)
-            str2 = str.Substring(length + 1);
+            name = arg.Substring(1, separator - 1);
+          if (-1 != separator)
+            value = arg.Substring(separator + 1);
           // A repeated switch overwrites the earlier value instead of throwing.
-          this.Options[index] = str2;
+          this.Options[name] = value;
         }
         else
-          this.Arguments.Add(str);
+          this.Arguments.Add(arg);
       }
     }
 }
