@@ -31,7 +31,7 @@ internal static class Program
             using (System.IO.Stream stream = zipFileInfoWrapper.GetStream())
             {
               using (System.IO.FileStream fileStream = System.IO.File.Create(path))
-                stream.CopyTo((System.IO.Stream) fileStream);
+                stream.CopyTo(fileStream);
             }
             System.IO.File.SetLastWriteTime(path, zipFileInfoWrapper.LastModFileDateTime);
           }

@@ -25,13 +25,13 @@ internal sealed class ZipArchiveWrapper : System.IDisposable
 
     internal static ZipArchiveWrapper OpenOnFile(string path)
     {
-      return new ZipArchiveWrapper(ZipArchiveWrapper.openOnFileMethod.Invoke((object) null, new object[5]
+      return new ZipArchiveWrapper(ZipArchiveWrapper.openOnFileMethod.Invoke(null, new object[]
       {
-        (object) path,
-        (object) System.IO.FileMode.Open,
-        (object) System.IO.FileAccess.Read,
-        (object) System.IO.FileShare.Read,
-        (object) false
+        path,
+        System.IO.FileMode.Open,
+        System.IO.FileAccess.Read,
+        System.IO.FileShare.Read,
+        false
       }));
     }
 
@@ -39,7 +39,7 @@ internal sealed class ZipArchiveWrapper : System.IDisposable
     {
       get
       {
-        foreach (object obj in (System.Collections.IEnumerable) ZipArchiveWrapper.getFilesMethod.Invoke(this.archive, (object[]) null))
+        foreach (object obj in (System.Collections.IEnumerable) ZipArchiveWrapper.getFilesMethod.Invoke(this.archive, null))
           yield return new ZipFileInfoWrapper(obj);
       }
     }

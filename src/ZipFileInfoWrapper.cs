@@ -30,7 +30,7 @@ internal sealed class ZipFileInfoWrapper
     {
       get
       {
-        return (string) ZipFileInfoWrapper.nameProperty.GetValue(this.fileInfo, (object[]) null);
+        return (string) ZipFileInfoWrapper.nameProperty.GetValue(this.fileInfo, null);
       }
     }
 
@@ -38,7 +38,7 @@ internal sealed class ZipFileInfoWrapper
     {
       get
       {
-        return (bool) ZipFileInfoWrapper.folderFlagProperty.GetValue(this.fileInfo, (object[]) null);
+        return (bool) ZipFileInfoWrapper.folderFlagProperty.GetValue(this.fileInfo, null);
       }
     }
 
@@ -46,16 +46,16 @@ internal sealed class ZipFileInfoWrapper
     {
       get
       {
-        return (System.DateTime) ZipFileInfoWrapper.lastModFileDateTimeProperty.GetValue(this.fileInfo, (object[]) null);
+        return (System.DateTime) ZipFileInfoWrapper.lastModFileDateTimeProperty.GetValue(this.fileInfo, null);
       }
     }
 
     internal System.IO.Stream GetStream()
     {
-      return (System.IO.Stream) ZipFileInfoWrapper.getStreamMethod.Invoke(this.fileInfo, new object[2]
+      return (System.IO.Stream) ZipFileInfoWrapper.getStreamMethod.Invoke(this.fileInfo, new object[]
       {
-        (object) System.IO.FileMode.Open,
-        (object) System.IO.FileAccess.Read
+        System.IO.FileMode.Open,
+        System.IO.FileAccess.Read
       });
     }
 }

@@ -13,7 +13,7 @@ public sealed class ProgramTests
       {
         zipArchive.CreateEntry("empty/");
         System.IO.Compression.ZipArchiveEntry entry = zipArchive.CreateEntry("sub/a.txt");
-        entry.LastWriteTime = (System.DateTimeOffset) time;
+        entry.LastWriteTime = time;
         using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(entry.Open()))
           streamWriter.Write("hello");
       }
