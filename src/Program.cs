@@ -1,5 +1,5 @@
 /// <summary>
-/// The start: extracts the archive named first on the command line into the /out folder, else
+/// Entry point: extracts the archive named first on the command line into the /out folder, else
 /// into the current directory.
 /// </summary>
 internal static class Program

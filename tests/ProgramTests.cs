@@ -1,5 +1,5 @@
 /// <summary>
-/// The extract job through Program.Main, and the command-line rules it rests on.
+/// Extraction through Program.Main, and the command-line rules it rests on.
 /// </summary>
 public sealed class ProgramTests
 {
